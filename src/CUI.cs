@@ -622,7 +622,7 @@ namespace SolveTra
             return (Visibility)obj.GetValue(InternalVisibleProperty);
         }
 
-        public static void SetInternalVisible(DependencyObject obj, int value)
+        public static void SetInternalVisible(DependencyObject obj, Visibility value)
         {
             obj.SetValue(InternalVisibleProperty, value);
         }
@@ -874,12 +874,12 @@ namespace SolveTra
 
         public static readonly DependencyProperty OpacityImageProperty = DependencyProperty.RegisterAttached("OpacityImage", typeof(ImageSource), typeof(CUI), new PropertyMetadata(null, OnOpacityImageChanged));
 
-        public static int GetOpacityImage(Image obj)
+        public static ImageSource GetOpacityImage(Image obj)
         {
-            return (int)obj.GetValue(OpacityImageProperty);
+            return (ImageSource)obj.GetValue(OpacityImageProperty);
         }
 
-        public static void SetOpacityImage(Image obj, int value)
+        public static void SetOpacityImage(Image obj, ImageSource value)
         {
             obj.SetValue(OpacityImageProperty, value);
         }
