@@ -183,7 +183,10 @@ namespace SolveTra
                 EventHandler completed = null;
                 completed = (sender, ea) =>
                 {
-                    element.Visibility = visibility;
+                    if (GetAnimationVisibility(element) == visibility)
+                    {
+                        element.Visibility = visibility;
+                    }
                     collapsedStoryboard.Completed -= completed;
                 };
                 collapsedStoryboard.Completed += completed;
