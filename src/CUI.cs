@@ -970,14 +970,14 @@ namespace SolveTra
 
         private static void OnPasswordBindingEnabledChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
         {
-            var enable = d as PasswordBox;
+            var passwordBox = d as PasswordBox;
             if (e.NewValue is true)
             {
-                enable.PasswordChanged += PwdBox_PasswordChanged;
+                passwordBox.PasswordChanged += PwdBox_PasswordChanged;
             }
             else
             {
-                enable.PasswordChanged -= PwdBox_PasswordChanged;
+                passwordBox.PasswordChanged -= PwdBox_PasswordChanged;
             }
         }
 
@@ -1169,9 +1169,9 @@ namespace SolveTra
         /// </summary>
         public static void SetAppLanguage(string path)
         {
-            var c = LoadXaml<ResourceDictionary>(path);
-            if (c != null)
-                Application.Current.Resources.MergedDictionaries.Add(c);
+            var dictionary = LoadXaml<ResourceDictionary>(path);
+            if (dictionary != null)
+                Application.Current.Resources.MergedDictionaries.Add(dictionary);
         }
         #endregion
 
@@ -1206,8 +1206,8 @@ namespace SolveTra
 
         private static void OnFlowDocumentChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
         {
-            var rbt = d as RichTextBox;
-            rbt.Document = e.NewValue as FlowDocument;
+            var richTextBox = d as RichTextBox;
+            richTextBox.Document = e.NewValue as FlowDocument;
         }
 
         #endregion
