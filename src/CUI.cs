@@ -697,8 +697,7 @@ namespace SolveTra
 
         public static Window GetAcitveWindow()
         {
-            var lws = Application.Current.Windows;
-            foreach (Window window in lws)
+            foreach (Window window in Application.Current.Windows)
             {
                 if (window.IsActive)
                 {
@@ -1047,7 +1046,7 @@ namespace SolveTra
                     return tObj;
 
                 Uri uri = new Uri(path, UriKind.RelativeOrAbsolute);
-                T component = ((T)Application.LoadComponent(uri));
+                T component = (T)Application.LoadComponent(uri);
                 if (useCache && component != null)
                 {
                     _xamlCaches.AddOrUpdate(path, component, (k, v) => { return component; });
@@ -1098,7 +1097,7 @@ namespace SolveTra
             {
                 if (Application.Current is null)
                     return default;
-                return (T)(Application.Current.Resources[key]);
+                return (T)Application.Current.Resources[key];
             }
             catch
             {
@@ -1262,8 +1261,7 @@ namespace SolveTra
                     // 字符"."只能出现一次
                     return;
                 }
-                int num;
-                if (!int.TryParse(e.Text, out num))
+                if (!int.TryParse(e.Text, out _))
                 {
                     e.Handled = true;
                 }
